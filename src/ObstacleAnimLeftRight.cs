@@ -1,0 +1,66 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class ObstacleAnimLeftRight : MonoBehaviour {
+	private Vector3 initPosition;
+
+	public Frame frame;
+
+	private float pointToMove;
+
+	private bool initialized;
+
+	public float animTime = 1f;
+
+	private float delta;
+
+	/// <summary>
+	/// Overrides the remembered start position; StartObstacle applies it on its next call.
+	/// </summary>
+	public void SetProperInitPosition(Vector3 vec) {
+		this.initPosition = vec;
+	}
+
+	public void StartObstacle() {
+		// The start position is captured only on the first call, so later restarts return to the
+		// original spot instead of wherever the slide stopped.
+		if (!this.initialized) {
+			this.initialized = true;
+			this.initPosition = base.transform.localPosition;
+		}
+		base.transform.localPosition = this.initPosition;
+		// Half the frame width minus the obstacle's half width keeps the whole sprite inside the
+		// frame at either end.
+		this.pointToMove = this.frame.GetSize().x / 2f - base.gameObject.renderer.bounds.extents.x;
+		if (base.gameObject.activeInHierarchy) {
+			base.StopCoroutine("AnimCoro");
+			// Animation runs only once the last score reaches the normal-level threshold and the
+			// mode is not easy mode; otherwise the obstacle stays at its start position.
+			if (GameManager.LastScore >= PluginManagerBinding.spider_start_normal_level && GameManager.gameMode != GameMode.EasyMode) {
+				base.StartCoroutine("AnimCoro");
+			}
+		}
+	}
+
+	private IEnumerator AnimCoro() {
+		while (true) {
+			yield return new WaitForEndOfFrame();
+			this.pointToMove = this.frame.GetSize().x / 2f - base.gameObject.renderer.bounds.extents.x;
+			// Delta is the fraction of the full span left to travel to the left edge, so speed
+			// stays constant. Example: pointToMove 4, x at 2 gives |(4+2)/8| = 0.75, so 0.75 of
+			// animTime.
+			this.delta = Mathf.Abs((this.pointToMove + base.gameObject.transform.localPosition.x) / (this.pointToMove * 2f));
+			yield return base.StartCoroutine(Animator.MoveTo(base.gameObject.transform, new Vector3(-this.pointToMove, base.gameObject.transform.localPosition.y, base.gameObject.transform.localPosition.z), this.animTime * this.delta));
+			yield return new WaitForEndOfFrame();
+			// One minus the left-travel fraction gives the remaining share toward the right edge;
+			// back at -pointToMove this is 1, a full animTime.
+			this.delta = 1f - Mathf.Abs((this.pointToMove + base.gameObject.transform.localPosition.x) / (this.pointToMove * 2f));
+			yield return base.StartCoroutine(Animator.MoveTo(base.gameObject.transform, new Vector3(this.pointToMove, base.gameObject.transform.localPosition.y, base.gameObject.transform.localPosition.z), this.animTime * this.delta));
+		}
+	}
+
+	public void StopAnim() {
+		base.StopCoroutine("AnimCoro");
+	}
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class SpiderActiveWindowOnStart : MonoBehaviour {
+
+
+	void Start () {
+		// Called by name after 2 s of scaled time; keep the method name matching.
+		Invoke ("HandleeventStartGame", 2);
+	}
+
+
+	void HandleeventStartGame()
+	{
+		MenuNavManager.Instance.ActivateWindow (GetComponent (typeof(MenuNavWindow)) as MenuNavWindow);
+	}
+}
