@@ -1,0 +1,7 @@
+public enum EnumCharacters {
+	None,
+	RandomSquareGuy,
+	SquareGuy,
+	Squarosaurus,
+	Squareman
+}

@@ -1,0 +1,5 @@
+public enum EnumObstacleAnim {
+	None,
+	LeftRight,
+	UpDown
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// A menu window that MenuNavManager can make active.
+/// </summary>
+public class MenuNavWindow : MonoBehaviour {
+}

@@ -1,0 +1,5 @@
+public enum ObstacleTypes {
+	None,
+	LeftRight,
+	UpDown
+}

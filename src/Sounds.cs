@@ -1,0 +1,6 @@
+/// <summary>
+/// Each value indexes SFX.clips.
+/// </summary>
+public enum Sounds {
+	Button
+}
