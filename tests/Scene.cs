@@ -74,4 +74,10 @@ static class Scene
 	{
 		return Host.drawn.Find(d => d.text == text);
 	}
+
+	public static void Near(Vector3 expected, Vector3 actual)
+	{
+		Vector3 d = expected - actual;
+		Assert.True(Math.Abs(d.x) + Math.Abs(d.y) + Math.Abs(d.z) < 1e-4f, "expected " + expected + ", got " + actual);
+	}
 }
