@@ -34,7 +34,7 @@ public class ObstacleAnimLeftRight : MonoBehaviour {
 		// frame at either end.
 		this.pointToMove = this.frame.GetSize().x / 2f - base.gameObject.renderer.bounds.extents.x;
 		if (base.gameObject.activeInHierarchy) {
-			base.StopCoroutine("AnimCoro");
+			base.StopAllCoroutines();
 			// Animation runs only once the last score reaches the normal-level threshold and the
 			// mode is not easy mode; otherwise the obstacle stays at its start position.
 			if (GameManager.LastScore >= PluginManagerBinding.spider_start_normal_level && GameManager.gameMode != GameMode.EasyMode) {
@@ -61,6 +61,6 @@ public class ObstacleAnimLeftRight : MonoBehaviour {
 	}
 
 	public void StopAnim() {
-		base.StopCoroutine("AnimCoro");
+		base.StopAllCoroutines();
 	}
 }

@@ -29,7 +29,7 @@ public class ObstacleAnimUpDown : MonoBehaviour {
 		// Coroutines cannot start on an inactive object, so the restart is skipped then; the
 		// position is still reset.
 		if (base.gameObject.activeInHierarchy) {
-			base.StopCoroutine("AnimCoro");
+			base.StopAllCoroutines();
 			if (GameManager.LastScore >= PluginManagerBinding.spider_start_normal_level && GameManager.gameMode != GameMode.EasyMode) {
 				base.StartCoroutine("AnimCoro");
 			}
@@ -51,6 +51,6 @@ public class ObstacleAnimUpDown : MonoBehaviour {
 	}
 
 	public void StopAnim() {
-		base.StopCoroutine("AnimCoro");
+		base.StopAllCoroutines();
 	}
 }
