@@ -121,6 +121,7 @@ public class PluginTests
 		Host.Quit();
 		Host.LoadPlayerPrefs(path);
 		Assert.Equal(2, PlayerPrefs.GetInt("score", 0));
+		File.Delete(path);
 	}
 
 	static Texture Atlas(int width, Texture set)
