@@ -34,9 +34,10 @@ namespace UnityEngine
 		{
 			foreach (GameObject go in Host.objects)
 			{
-				if (go.activeInHierarchy && go.GetComponent(type) != null)
+				Component found = go.activeInHierarchy ? go.GetComponent(type) : null;
+				if (found != null)
 				{
-					return go.GetComponent(type);
+					return found;
 				}
 			}
 			return null;
