@@ -37,6 +37,13 @@ public static class PanelManager {
 				currentPanel.Hide();
 			}
 			history.Add(currentPanel);
+		} else {
+			// The scene loads every panel shown so it registers; the first one opened hides the rest.
+			foreach (Panel other in panels.Values) {
+				if (other != panel) {
+					other.Hide();
+				}
+			}
 		}
 		Open(panel);
 	}

@@ -91,8 +91,14 @@ public class MenuTests
 	{
 		Menu();
 		Assert.Equal(0.8f, Alpha(main));
+		Scene.Frames(2.1f);
+		Assert.False(settings.gameObject.activeInHierarchy);
 		open.OpenPanel();
-		Scene.Frames(0.3f);
+		Assert.Equal(0, Alpha(settings));
+		Scene.Frames(0.125f);
+		Assert.InRange(Alpha(settings), 0.3f, 0.35f);
+		Scene.Frames(0.25f);
+		Assert.Equal(0.8f, Alpha(settings));
 		Assert.Equal(0, Alpha(main));
 		Scene.Frames(2);
 		back.Back();
