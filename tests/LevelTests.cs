@@ -240,19 +240,17 @@ public class LevelTests
 		Assert.Equal(-2.5f, seen[0], 4);
 		Assert.Equal(2.5f, seen[1], 4);
 		Assert.InRange(seen[3] - seen[2], 1, 1.2f);
-	}
 
-	[Fact]
-	public void ObstacleAnimStartsAndStops()
-	{
-		Scene.New();
-		ObstacleAnim anim = Scene.Add<ObstacleAnim>("Obstacle");
-		anim.objToMove = anim.gameObject;
-		Scene.Frames(Scene.Dt);
-		anim.StartAnim();
-		Scene.Frames(0.25f);
 		anim.StopAnim();
-		anim.gameObject.AddComponent<Obstacle>().StartObstacle();
-		Scene.Frames(0.25f);
+		float y = obstacle.transform.localPosition.y;
+		Scene.Frames(0.5f);
+		Assert.Equal(y, obstacle.transform.localPosition.y);
+		anim.StartObstacle();
+		Scene.Frames(0.4f);
+		anim.StartObstacle();
+		Assert.Equal(new Vector3(0, 1, 0), obstacle.transform.localPosition);
+		seen = Track(() => obstacle.transform.localPosition.y, 1);
+		Assert.Equal(-2.5f, seen[0], 4);
+		Assert.InRange(seen[2], 0.7f, 0.85f);
 	}
 }

@@ -62,6 +62,13 @@ public class MenuTests
 		Scene.Frames(2.1f);
 		Assert.True(main.gameObject.activeInHierarchy);
 		Assert.False(settings.gameObject.activeInHierarchy);
+
+		open.hideCurrentPanel = false;
+		open.OpenPanel();
+		Scene.Frames(2.1f);
+		Assert.Same(settings, PanelManager.currentPanel);
+		Assert.True(main.gameObject.activeInHierarchy);
+		Assert.Equal(0.8f, Alpha(main));
 	}
 
 	[Fact]

@@ -47,7 +47,7 @@ public class RateTests
 
 	static void Mouse(float x, float y, bool down)
 	{
-		Input.SetMouse(new Vector3(400 + x, 300 + y, 0), down);
+		Input.SetMouse(new Vector3(Screen.width / 2 + x, Screen.height / 2 + y, 0), down);
 		Scene.Frames(Scene.Dt);
 	}
 
@@ -145,5 +145,14 @@ public class RateTests
 		dialog.SetForCamera(Scene.Add<Camera>("Main"));
 		Assert.Equal(new Vector3(-1000, -1000, -2000), dialog.transform.position);
 		Assert.Equal(new Vector3(0.5f, 0.5f, 1), dialog.transform.localScale);
+
+		// A screen pixel is now 0.75 units: the half-scale CloseBtn, 25 units wide, spans 183.3 to
+		// 216.7 px right of the centre and is centred 166.7 px above it.
+		Mouse(225, 166.7f, true);
+		Mouse(225, 166.7f, false);
+		Assert.Equal(2, failed);
+		Mouse(210, 166.7f, true);
+		Mouse(210, 166.7f, false);
+		Assert.Equal(3, failed);
 	}
 }
