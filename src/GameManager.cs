@@ -3,8 +3,6 @@ using System;
 
 public class GameManager : MonoBehaviour {
 
-	public static GameManager ins;
-
 	public static GameMode gameMode = GameMode.NormalMode;
 
 	public static int LastScore = 0;
@@ -62,10 +60,6 @@ public class GameManager : MonoBehaviour {
 
 	public static bool IsButtonsBlocked() {
 		return buttonsBlocked;
-	}
-
-	void Awake () {
-		ins = this;
 	}
 
 	void Start () {

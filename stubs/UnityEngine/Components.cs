@@ -86,7 +86,6 @@ namespace UnityEngine
 	/// </summary>
 	public class Camera : Component
 	{
-		public bool orthographic = true;
 		public float orthographicSize = 5;
 
 		public Vector3 ScreenToWorldPoint(Vector3 position)
