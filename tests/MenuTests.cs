@@ -101,19 +101,23 @@ public class MenuTests
 		Scene.Frames(2.1f);
 		Assert.False(settings.gameObject.activeInHierarchy);
 		open.OpenPanel();
-		Assert.Equal(0, Alpha(settings));
-		Scene.Frames(0.125f);
-		Assert.InRange(Alpha(settings), 0.3f, 0.35f);
-		Scene.Frames(0.25f);
-		Assert.Equal(0.8f, Alpha(settings));
+		FadesIn(settings);
 		Assert.Equal(0, Alpha(main));
 		Scene.Frames(2);
 		back.Back();
-		Assert.Equal(0, Alpha(main));
+		FadesIn(main);
+	}
+
+	/// <summary>
+	/// A panel just shown rises from 0 to its image's 0.8 over 0.3 s.
+	/// </summary>
+	static void FadesIn(Panel panel)
+	{
+		Assert.Equal(0, Alpha(panel));
 		Scene.Frames(0.125f);
-		Assert.InRange(Alpha(main), 0.3f, 0.35f);
+		Assert.InRange(Alpha(panel), 0.3f, 0.35f);
 		Scene.Frames(0.25f);
-		Assert.Equal(0.8f, Alpha(main));
+		Assert.Equal(0.8f, Alpha(panel));
 	}
 
 	[Fact]
