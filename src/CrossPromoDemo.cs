@@ -32,7 +32,7 @@ public class CrossPromoDemo : MonoBehaviour {
 		{
 			iphone4 = true;
 		}
-		else if(Screen.width == 1024 || Screen.height == 2048)
+		else if(Screen.width == 1024 || Screen.width == 2048)
 		{
 			Debug.Log("ipad");
 		}

@@ -108,6 +108,7 @@ public class RateThisApp : MonoBehaviour
 
 		rtaType = RTAType.Hidden;
 		rtaRoot.gameObject.SetActive(false);
+		enabled = false;
 	}
 
 	void Update()
@@ -368,9 +369,10 @@ public class RateThisApp : MonoBehaviour
 		}
 		else
 		{
-			// Only the root is deactivated; rtaType stays, so the next Show hides that panel
-			// first.
+			// The root is deactivated and Update stops; rtaType stays, so the next Show hides that
+			// panel first.
 			rtaRoot.gameObject.SetActive(active);
+			enabled = false;
 		}
 	}
 
@@ -422,6 +424,7 @@ public class RateThisApp : MonoBehaviour
 		case RTAType.Rate:
 
 			rateThisAppText.gameObject.SetActive(true);
+			rateThisAppText.text = initialText;
 
 			for(int i = 0; i < stars.Count; ++i)
 			{

@@ -52,6 +52,9 @@ public class PluginTests
 		Assert.NotNull(Scene.Drawn("cp1"));
 		Click(100, 300);
 		Assert.Equal("store:YOUR_APP_STORE_ID_3", PluginManager.requests[0]);
+		NewPromo(2048, 1536);
+		Click(700, 700);
+		Assert.NotNull(Scene.Drawn("cp1"));
 
 		NewPromo(1136, 640);
 		Click(400, 320);

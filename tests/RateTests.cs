@@ -56,6 +56,18 @@ public class RateTests
 		return root.FindChild(path).gameObject.activeInHierarchy;
 	}
 
+	/// <summary>
+	/// Escape, then a click on CloseBtn, while the dialog is hidden.
+	/// </summary>
+	static void EscapeAndCloseWhileHidden()
+	{
+		Input.SetKey(KeyCode.Escape, true);
+		Scene.Frames(Scene.Dt);
+		Input.SetKey(KeyCode.Escape, false);
+		Mouse(300, 250, true);
+		Mouse(300, 250, false);
+	}
+
 	string Stars()
 	{
 		string sprites = "";
@@ -113,6 +125,8 @@ public class RateTests
 		Assert.Equal(2, given);
 		Assert.Equal("more levels", mail);
 		Assert.False(root.gameObject.activeInHierarchy);
+		dialog.Show(true);
+		Assert.Equal("Rate this application", root.FindChild("Text").GetComponent<RTAUILabel>().text);
 	}
 
 	[Fact]
@@ -121,6 +135,8 @@ public class RateTests
 		NewDialog();
 		int failed = 0;
 		RateThisApp.RateThisAppFailEvent += () => failed++;
+		EscapeAndCloseWhileHidden();
+		Assert.Equal(0, failed);
 		dialog.Show(true);
 		RTAUISprite close = root.FindChild("CloseBtn").GetComponent<RTAUISprite>();
 		Mouse(300, 250, true);
@@ -129,6 +145,8 @@ public class RateTests
 		Assert.Equal(50, close.width);
 		Assert.Equal(1, failed);
 		Assert.False(root.gameObject.activeInHierarchy);
+		EscapeAndCloseWhileHidden();
+		Assert.Equal(1, failed);
 
 		dialog.Show(true);
 		Input.SetKey(KeyCode.Escape, true);
