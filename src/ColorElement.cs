@@ -12,9 +12,12 @@ public class ColorElement : MonoBehaviour {
 		
 		text = GetComponent<Text>();
 		
-		// Subscribed in Awake and never removed, so the handler stays registered after this object
-		// is destroyed.
+		// Subscribed in Awake and removed in OnDestroy.
 		ColorsManager.EventChangedColor += HandleEventChangedColor;
+	}
+	
+	void OnDestroy(){
+		ColorsManager.EventChangedColor -= HandleEventChangedColor;
 	}
 	
 	void HandleEventChangedColor ()

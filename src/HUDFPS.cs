@@ -97,7 +97,7 @@ public class HUDFPS : MonoBehaviour
 		while (true)
 		{
 			//calculate
-			fps = accum/frames;
+			fps = frames > 0 ? accum/frames : 0;
 
 			sFPS = fps.ToString("f" + Mathf.Clamp(nbDecimal, 0, 10));
 			// 30 and above shows green, below 10 red, anything between yellow.

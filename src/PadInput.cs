@@ -71,10 +71,10 @@ public class PadInput : MonoBehaviour
             float normTimePassed = 1f - (showPadConnectedStartTime + showPadConectedTime - Time.time) / showPadConectedTime;
 
             if (normTimePassed < animationTime)
-                GUI.color = Color.Lerp(hiddenColor, showedColor, normTimePassed * 4f);
+                GUI.color = Color.Lerp(hiddenColor, showedColor, normTimePassed / animationTime);
 
             if (normTimePassed > 1f - animationTime)
-                GUI.color = Color.Lerp(showedColor, hiddenColor, (normTimePassed - (1f - animationTime)) * 4f);
+                GUI.color = Color.Lerp(showedColor, hiddenColor, (normTimePassed - (1f - animationTime)) / animationTime);
 
             // GUI.skin is shared by every OnGUI, so the size and alignment are set here and put
             // back to UpperLeft and 0 (the default size) below.
@@ -94,10 +94,10 @@ public class PadInput : MonoBehaviour
             float normTimePassed = 1f - (showPadDisconectedStartTime + showPadConectedTime - Time.time) / showPadConectedTime;
 
             if (normTimePassed < animationTime)
-                GUI.color = Color.Lerp(hiddenColor, showedColor, normTimePassed * 4f);
+                GUI.color = Color.Lerp(hiddenColor, showedColor, normTimePassed / animationTime);
 
             if (normTimePassed > 1f - animationTime)
-                GUI.color = Color.Lerp(showedColor, hiddenColor, (normTimePassed - (1f - animationTime)) * 4f);
+                GUI.color = Color.Lerp(showedColor, hiddenColor, (normTimePassed - (1f - animationTime)) / animationTime);
 
             GUI.skin.GetStyle("Label").fontSize = 25;
             GUI.skin.GetStyle("Label").alignment = TextAnchor.UpperCenter;
@@ -314,11 +314,12 @@ public class PadInputData
 
         // storing enum of KeyCodes
         var keycodes = System.Enum.GetValues(typeof(KeyCode));
+        PadInput.pressedKeysLabel = string.Empty;
         foreach (KeyCode code in keycodes)
         {
             if (Input.GetKey(code))
             {
-                PadInput.pressedKeysLabel = "KEY PRESSED " + code + ", ";
+                PadInput.pressedKeysLabel += "KEY PRESSED " + code + ", ";
             }
         }
 

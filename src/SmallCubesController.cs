@@ -114,9 +114,9 @@ public class SmallCubesController : MonoBehaviour {
                 cd.transform.localScale = new Vector3(1,1,1);
             }
 
-            // Refers to this object's own Rigidbody2D, not the cube's; without one, fixed physics
+            // Copies the character's physics values; when it has no Rigidbody2D, fixed physics
             // values are used.
-            if (rigidbody2D != null)
+            if (characterRigidBody.rigidbody2D != null)
             {
                 // Splits the character's mass evenly, so at density 5 each cube gets one
                 // twenty-fifth of it.

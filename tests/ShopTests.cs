@@ -38,10 +38,9 @@ public class ShopTests
 		cubes.characterRender.transform.localScale = new Vector3(2, 1, 1);
 		cubes.characterRender.AddComponent<Renderer>();
 		cubes.characterRigidBody = cubes.characterRender;
-		cubes.characterRender.AddComponent<Rigidbody2D>().mass = 5;
 		if (withBody)
 		{
-			cubes.gameObject.AddComponent<Rigidbody2D>();
+			cubes.characterRender.AddComponent<Rigidbody2D>().mass = 5;
 		}
 		return cubes;
 	}
