@@ -31,6 +31,16 @@ public class PluginTests
 		Scene.Frames(Scene.Dt);
 	}
 
+	/// <summary>
+	/// On a new promo screen of that size, CROSS PROMO 1 draws that picture.
+	/// </summary>
+	static void PromoOneShows(int width, int height, string picture)
+	{
+		NewPromo(width, height);
+		Click(width * 0.4f, height * 0.5f);
+		Assert.NotNull(Scene.Drawn(picture));
+	}
+
 	[Fact]
 	public void CrossPromoShowsThePictureForTheScreenAndOpensTheStore()
 	{
@@ -47,18 +57,12 @@ public class PluginTests
 		Assert.Equal(new[] { "store:YOUR_APP_STORE_ID_2" }, PluginManager.requests);
 		Assert.NotNull(Scene.Drawn("CROSS PROMO 1"));
 
-		NewPromo(1024, 768);
-		Click(350, 380);
-		Assert.NotNull(Scene.Drawn("cp1"));
+		PromoOneShows(1024, 768, "cp1");
 		Click(100, 300);
 		Assert.Equal("store:YOUR_APP_STORE_ID_3", PluginManager.requests[0]);
-		NewPromo(2048, 1536);
-		Click(700, 700);
-		Assert.NotNull(Scene.Drawn("cp1"));
+		PromoOneShows(2048, 1536, "cp1");
 
-		NewPromo(1136, 640);
-		Click(400, 320);
-		Assert.NotNull(Scene.Drawn("cp1_phone5"));
+		PromoOneShows(1136, 640, "cp1_phone5");
 		Click(100, 300);
 		Assert.Equal("store:YOUR_APP_STORE_ID_1", PluginManager.requests[0]);
 	}
