@@ -13,14 +13,14 @@ public class ObstacleAnim : MonoBehaviour {
 	private Frame frame;
 
 	private void Awake() {
-		this.initPosition = this.objToMove.transform.localPosition;
-		this.frame = base.gameObject.GetComponent<Frame>();
+		initPosition = objToMove.transform.localPosition;
+		frame = gameObject.GetComponent<Frame>();
 	}
 
 	public void StartAnim() {
 		// Stopping first keeps a repeated start from running two copies of the loop.
-		base.StopCoroutine("AnimCoro");
-		base.StartCoroutine("AnimCoro");
+		StopCoroutine("AnimCoro");
+		StartCoroutine("AnimCoro");
 	}
 
 	private IEnumerator AnimCoro() {
@@ -30,6 +30,6 @@ public class ObstacleAnim : MonoBehaviour {
 	}
 
 	public void StopAnim() {
-		base.StopCoroutine("AnimCoro");
+		StopCoroutine("AnimCoro");
 	}
 }

@@ -19,26 +19,26 @@ public class ObstacleAnimLeftRight : MonoBehaviour {
 	/// Overrides the remembered start position; StartObstacle applies it on its next call.
 	/// </summary>
 	public void SetProperInitPosition(Vector3 vec) {
-		this.initPosition = vec;
+		initPosition = vec;
 	}
 
 	public void StartObstacle() {
 		// The start position is captured only on the first call, so later restarts return to the
 		// original spot instead of wherever the slide stopped.
-		if (!this.initialized) {
-			this.initialized = true;
-			this.initPosition = base.transform.localPosition;
+		if (!initialized) {
+			initialized = true;
+			initPosition = transform.localPosition;
 		}
-		base.transform.localPosition = this.initPosition;
+		transform.localPosition = initPosition;
 		// Half the frame width minus the obstacle's half width keeps the whole sprite inside the
 		// frame at either end.
-		this.pointToMove = this.frame.GetSize().x / 2f - base.gameObject.renderer.bounds.extents.x;
-		if (base.gameObject.activeInHierarchy) {
-			base.StopAllCoroutines();
+		pointToMove = frame.GetSize().x / 2f - renderer.bounds.extents.x;
+		if (gameObject.activeInHierarchy) {
+			StopAllCoroutines();
 			// Animation runs only once the last score reaches the normal-level threshold and the
 			// mode is not easy mode; otherwise the obstacle stays at its start position.
 			if (GameManager.LastScore >= PluginManagerBinding.spider_start_normal_level && GameManager.gameMode != GameMode.EasyMode) {
-				base.StartCoroutine("AnimCoro");
+				StartCoroutine("AnimCoro");
 			}
 		}
 	}
@@ -46,21 +46,21 @@ public class ObstacleAnimLeftRight : MonoBehaviour {
 	private IEnumerator AnimCoro() {
 		while (true) {
 			yield return new WaitForEndOfFrame();
-			this.pointToMove = this.frame.GetSize().x / 2f - base.gameObject.renderer.bounds.extents.x;
+			pointToMove = frame.GetSize().x / 2f - renderer.bounds.extents.x;
 			// Delta is the fraction of the full span left to travel to the left edge, so speed
 			// stays constant. Example: pointToMove 4, x at 2 gives |(4+2)/8| = 0.75, so 0.75 of
 			// animTime.
-			this.delta = Mathf.Abs((this.pointToMove + base.gameObject.transform.localPosition.x) / (this.pointToMove * 2f));
-			yield return base.StartCoroutine(Animator.MoveTo(base.gameObject.transform, new Vector3(-this.pointToMove, base.gameObject.transform.localPosition.y, base.gameObject.transform.localPosition.z), this.animTime * this.delta));
+			delta = Mathf.Abs((pointToMove + transform.localPosition.x) / (pointToMove * 2f));
+			yield return StartCoroutine(Animator.MoveTo(transform, new Vector3(-pointToMove, transform.localPosition.y, transform.localPosition.z), animTime * delta));
 			yield return new WaitForEndOfFrame();
 			// One minus the left-travel fraction gives the remaining share toward the right edge;
 			// back at -pointToMove this is 1, a full animTime.
-			this.delta = 1f - Mathf.Abs((this.pointToMove + base.gameObject.transform.localPosition.x) / (this.pointToMove * 2f));
-			yield return base.StartCoroutine(Animator.MoveTo(base.gameObject.transform, new Vector3(this.pointToMove, base.gameObject.transform.localPosition.y, base.gameObject.transform.localPosition.z), this.animTime * this.delta));
+			delta = 1f - Mathf.Abs((pointToMove + transform.localPosition.x) / (pointToMove * 2f));
+			yield return StartCoroutine(Animator.MoveTo(transform, new Vector3(pointToMove, transform.localPosition.y, transform.localPosition.z), animTime * delta));
 		}
 	}
 
 	public void StopAnim() {
-		base.StopAllCoroutines();
+		StopAllCoroutines();
 	}
 }

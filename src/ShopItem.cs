@@ -32,14 +32,14 @@ public class ShopItem : MonoBehaviour {
 
 	private bool showedItem;
 
-	private ShopItem.RotateTarget currentRotateTarget;
+	private RotateTarget currentRotateTarget;
 
 	private float step;
 
 	public void ShowPanel() {
 		SetProperView();
-		this.guiCharacter.gameObject.SetActive(true);
-		this.guiCharacter.InitCharacters(type);
+		guiCharacter.gameObject.SetActive(true);
+		guiCharacter.InitCharacters(type);
 		isShowed = true;
 		// Randomised per show so each item swings with its own amplitude and phase.
 		maxAngle = UnityEngine.Random.Range(10f, 20f);
@@ -48,9 +48,9 @@ public class ShopItem : MonoBehaviour {
 	}
 
 	private void HidePanel() {
-		this.guiCharacter.gameObject.SetActive(false);
+		guiCharacter.gameObject.SetActive(false);
 		smallCubesController.DeactiveSmallCubes();
-		this.guiCharacter.HidePanel();
+		guiCharacter.HidePanel();
 		isShowed = false;
 	}
 	
