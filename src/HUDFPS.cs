@@ -20,7 +20,7 @@ public class HUDFPS : MonoBehaviour
 
 	private int frames = 0;
 
-	private UnityEngine.Color color = UnityEngine.Color.white;
+	private Color color = Color.white;
 
 	private string sFPS = string.Empty;
 

@@ -37,6 +37,6 @@ public class Mover : MonoBehaviour {
 			delta *= 0.8f;
 			w = 1f + delta;
 		}
-		transform.localPosition = new Vector3((float)w * initLocalPosition.x, initLocalPosition.y, initLocalPosition.z);
+		transform.localPosition = new Vector3(w * initLocalPosition.x, initLocalPosition.y, initLocalPosition.z);
 	}
 }

@@ -27,9 +27,7 @@ public class SmallCubesController : MonoBehaviour {
     Color MapColorToGreyScale(Color color)
     {
 
-        float result = color.r;
-
-        result = 0.389f * color.r + 0.1465f * color.g + 0.4645f * color.b;
+        float result = 0.389f * color.r + 0.1465f * color.g + 0.4645f * color.b;
 
         return new Color(result, result, result, 1);
     }
@@ -41,9 +39,6 @@ public class SmallCubesController : MonoBehaviour {
         // and height.
         var scale = bd.size.x / densitySmallCubes;
         var scaleY = bd.size.y / densitySmallCubes;
-        Vector3 origin = new Vector3(characterRender.transform.position.x - bd.extents.x + scale,
-                                    characterRender.transform.position.y - bd.extents.y + scaleY,
-                                    characterRender.transform.position.z - bd.extents.z + scale);
 
         prefSmallCubes.SetActive(false);
 
@@ -88,7 +83,7 @@ public class SmallCubesController : MonoBehaviour {
             {
                 // Row i counts downward from the top edge and column j rightward, so cube index is
                 // i * 5 + j; z is kept at the character's depth.
-                listSmallCubes[counter++].transform.position = new Vector3(origin.x + j * scale, origin.y - i * scaleY, characterRender.transform.position.z); ;
+                listSmallCubes[counter++].transform.position = new Vector3(origin.x + j * scale, origin.y - i * scaleY, characterRender.transform.position.z);
             }
         }
 
