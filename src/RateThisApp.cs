@@ -533,9 +533,9 @@ public class RateThisApp : MonoBehaviour
 		}
 	}
 
-	private void SetStarSprite(RTAUISprite starSprite, bool on, string happy)
+	private void SetStarSprite(RTAUISprite starSprite, bool on, string starType)
 	{
-		starSprite.spriteName = "rate_star_" + happy + (on ? "_on" : "_off");
+		starSprite.spriteName = "rate_star_" + starType + (on ? "_on" : "_off");
 	}
 
 	void OnDrawGizmos()

@@ -5,11 +5,11 @@ public class SpiderActiveWindowOnStart : MonoBehaviour {
 
 	void Start () {
 		// Called by name after 2 s of scaled time; keep the method name matching.
-		Invoke ("HandleeventStartGame", 2);
+		Invoke ("ActivateWindow", 2);
 	}
 
 
-	void HandleeventStartGame()
+	void ActivateWindow()
 	{
 		MenuNavManager.Instance.ActivateWindow (GetComponent (typeof(MenuNavWindow)) as MenuNavWindow);
 	}
